@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class GameManager : MonoBehaviour {
+	private static float Fuel;
+	 static int coin;
+
+	void Start () {
+	}
+
+	// Update is called once per frame
+	void Update () {
+	}
+
+	/// <summary>
+	/// Each call reads the saved value, adds to it and writes it back, so negative amounts subtract
+	/// and nothing clamps.
+	/// </summary>
+	public static void AddFuel (float fuelvar)
+	{
+		PlayerPrefs.SetFloat ("Fuelvalue", fuelvar + PlayerPrefs.GetFloat("Fuelvalue"));
+	}
+
+	public static float GetFuel ()
+	{
+		Fuel =  PlayerPrefs.GetFloat ("Fuelvalue");
+		return Fuel;
+	}
+
+	public static void AddCoin(int Coinvar)
+	{
+		PlayerPrefs.SetInt ("CoinValue", Coinvar + PlayerPrefs.GetInt ("CoinValue"));
+	}
+
+	public static int GetCoin()
+	{
+		coin = PlayerPrefs.GetInt ("CoinValue");
+		return coin;
+
+	}
+	
+}
