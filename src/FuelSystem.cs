@@ -42,12 +42,12 @@ public class FuelSystem : MonoBehaviour {
 			PlayerPrefs.SetInt ("Bonus", 1);
 			GameManager.AddFuel (60);
 		}
-		// Otherwise maxFuel becomes the float saved under "Fuel", or 0 if that key was never
-		// written.
+		// Otherwise maxFuel becomes the float saved under "Fuel", or stays as set if that key was
+		// never written.
 		if (startFuel > maxFuel) {
 			startFuel = maxFuel;
 		} else {
-			maxFuel = PlayerPrefs.GetFloat("Fuel");
+			maxFuel = PlayerPrefs.GetFloat("Fuel", maxFuel);
 		}
 		fuelIndicatorSld.value = maxFuel;
 		UpdateUI ();

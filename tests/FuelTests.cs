@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class FuelTests : SceneTest
+{
+	public FuelTests() : base("SmallCity (Touch)") { }
+
+	[Theory]
+	[InlineData(80, 20)]
+	[InlineData(150, 40)]
+	[InlineData(250, 60)]
+	[InlineData(350, 80)]
+	[InlineData(500, 100)]
+	public void BuyingFuelSpendsItsPriceAndShowsBoth(int price, int amount)
+	{
+		GameManager.AddCoin(price + 20);
+		Run("FuelSystem BuyFuel " + price);
+		Assert.Equal(60 + amount, GameManager.GetFuel());
+		Assert.Equal(20, GameManager.GetCoin());
+		Assert.Equal("Fuel left: " + System.Math.Min(100, 60 + amount) + "%", Get<Text>("FuelText").text);
+		Assert.Equal("20", Get<Text>("CashText").text);
+	}
+
+	[Fact]
+	public void ShortOfCoinsBuysNothing()
+	{
+		GameManager.AddCoin(50);
+		Run("FuelSystem BuyFuel 80");
+		Assert.True(Obj("ObjectivePanel").activeSelf);
+		Assert.Contains("You are Out of Coins!!!", Get<Text>("Objective").text);
+		Assert.Equal(60, GameManager.GetFuel());
+		Assert.Equal(50, GameManager.GetCoin());
+	}
+}
