@@ -151,6 +151,7 @@ public static class Scenes
 		passenger.AddComponent<Animator>();
 		GameObject[] cutScenePoints = Enumerable.Range(0, 3).Select(i => Make("CutScenePoint" + i)).ToArray();
 		GameObject[] standingPoints = Enumerable.Range(0, 3).Select(i => Make("StandingPoint" + i, active: false)).ToArray();
+		DriveVehicle driveVehicle = car.AddComponent<DriveVehicle>();
 		foreach (string zoneName in new[] { "1", "2" })
 		{
 			MissionStart zone = Make(zoneName).AddComponent<MissionStart>();
@@ -162,7 +163,7 @@ public static class Scenes
 			zone.ObjectivText = objective;
 			zone.CutScenePoint = cutScenePoints;
 			zone.target = car.transform;
-			zone.driveVehicle = car.AddComponent<DriveVehicle>();
+			zone.driveVehicle = driveVehicle;
 		}
 
 		CarParking parking = Make("CarParking").AddComponent<CarParking>();

@@ -89,9 +89,9 @@ namespace UnityEngine
 			{
 				method.Invoke(target, method.GetParameters().Length == 0 ? null : new[] { value });
 			}
-			catch (TargetInvocationException e)
+			catch (Exception e)
 			{
-				Debug.LogError(e.InnerException);
+				Debug.LogError((e as TargetInvocationException)?.InnerException ?? e);
 			}
 			return true;
 		}
