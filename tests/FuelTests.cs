@@ -32,4 +32,22 @@ public class FuelTests : SceneTest
 		Assert.Equal(60, GameManager.GetFuel());
 		Assert.Equal(50, GameManager.GetCoin());
 	}
+
+	[Fact]
+	public void FirstStartGivesSixtyFuelOncePerProfile()
+	{
+		Assert.Equal(60, GameManager.GetFuel());
+		Assert.Equal("Fuel left: 60%", Get<Text>("FuelText").text);
+		Run("Buttons RestartButtonClicked", "wait 0.1");
+		Assert.Equal(60, GameManager.GetFuel());
+	}
+
+	[Fact]
+	public void FuelPanelOpensAndCloses()
+	{
+		Run("FuelSystem BuyFuelButtonClicked");
+		Assert.True(Obj("FuelPanel").activeSelf);
+		Run("FuelSystem FuelPanelExitClicked");
+		Assert.False(Obj("FuelPanel").activeSelf);
+	}
 }
