@@ -59,7 +59,7 @@ public class FuelSystem : MonoBehaviour {
 	}
 
 	public void ReduceFuel () {
-		startFuel -= fuelConsumptionRate;
+		GameManager.AddFuel (-fuelConsumptionRate);
 		UpdateUI ();
 	}
 
@@ -89,7 +89,7 @@ public class FuelSystem : MonoBehaviour {
 			// tank.
 			if (GameManager.GetCoin () != 0 && GameManager.GetCoin () >= 80) {
 				// AddFuel does not cap, so buying 20 at 90 of 100 saves 110.
-				if (fuelIndicatorSld.value <= maxFuel) {
+				if (fuelIndicatorSld.value < maxFuel) {
 					GameManager.AddFuel (20);
 					GameManager.AddCoin (-80);
 					UpdateUI ();
@@ -104,7 +104,7 @@ public class FuelSystem : MonoBehaviour {
 		}
 		if (val == 150) {
 			if (GameManager.GetCoin () != 0 && GameManager.GetCoin () >= 150) {
-				if (fuelIndicatorSld.value <= maxFuel) {
+				if (fuelIndicatorSld.value < maxFuel) {
 					GameManager.AddFuel (40);
 					GameManager.AddCoin (-150);
 					UpdateUI ();
@@ -119,7 +119,7 @@ public class FuelSystem : MonoBehaviour {
 		}
 		if (val == 250) {
 			if (GameManager.GetCoin () != 0 && GameManager.GetCoin () >= 250) {
-				if (fuelIndicatorSld.value <= maxFuel) {
+				if (fuelIndicatorSld.value < maxFuel) {
 					GameManager.AddFuel (60);
 					GameManager.AddCoin (-250);
 					UpdateUI ();
@@ -134,7 +134,7 @@ public class FuelSystem : MonoBehaviour {
 		}
 		if (val == 350) {
 			if (GameManager.GetCoin () != 0 && GameManager.GetCoin () >= 350) {
-				if (fuelIndicatorSld.value <= maxFuel) {
+				if (fuelIndicatorSld.value < maxFuel) {
 					GameManager.AddFuel (80);
 					GameManager.AddCoin (-350);
 					UpdateUI ();
@@ -149,7 +149,7 @@ public class FuelSystem : MonoBehaviour {
 		}
 		if (val == 500) {
 			if (GameManager.GetCoin () != 0 && GameManager.GetCoin () >= 500) {
-				if (fuelIndicatorSld.value <= maxFuel) {
+				if (fuelIndicatorSld.value < maxFuel) {
 					GameManager.AddFuel (100);
 					GameManager.AddCoin (-500);
 					UpdateUI ();

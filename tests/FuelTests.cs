@@ -34,6 +34,25 @@ public class FuelTests : SceneTest
 	}
 
 	[Fact]
+	public void AFullTankBuysNothing()
+	{
+		GameManager.AddCoin(300);
+		Run("FuelSystem BuyFuel 150", "FuelSystem BuyFuel 80");
+		Assert.Contains("Fuel tank is full!!!", Get<Text>("Objective").text);
+		Assert.Equal(100, GameManager.GetFuel());
+		Assert.Equal(150, GameManager.GetCoin());
+	}
+
+	[Fact]
+	public void DrivingUsesUpTheSavedFuel()
+	{
+		Get<FuelSystem>("FuelSystem").fuelConsumptionRate = 5;
+		Run("FuelSystem ReduceFuel");
+		Assert.Equal(55, GameManager.GetFuel());
+		Assert.Equal("Fuel left: 55%", Get<Text>("FuelText").text);
+	}
+
+	[Fact]
 	public void FirstStartGivesSixtyFuelOncePerProfile()
 	{
 		Assert.Equal(60, GameManager.GetFuel());
