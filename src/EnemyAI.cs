@@ -17,7 +17,7 @@ public class EnemyAI : MonoBehaviour {
 	
 	public int healthPlayer;
 	/// <summary>
-	/// Player health is static, so all enemies share it and it is not reset when a scene reloads.
+	/// Player health is static, so all enemies share it; their Start resets it when a scene loads.
 	/// </summary>
 	private static int playerhealth = 100;
 	private static bool _isPlayerDead = false;
@@ -38,6 +38,8 @@ public class EnemyAI : MonoBehaviour {
 		
 		anim = gameObject.GetComponent<Animator> ();
 		player_anim = Player.GetComponent<Animator> ();
+		playerhealth = 100;
+		_isPlayerDead = false;
 		
 		
 		

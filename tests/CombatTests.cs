@@ -91,6 +91,10 @@ public class CombatTests : SceneTest
 		Assert.False(Obj("FailPanel").activeSelf);
 		Run("wait 2");
 		Assert.True(Obj("FailPanel").activeSelf);
+		Run("Buttons RestartButtonClicked", "wait 0.1");
+		Assert.True(Get<Animator>("Enemy1").GetBool("Punch"));
+		Run("Enemy1 AtatckEnd");
+		Assert.Equal(95, Get<EnemyAI>("Enemy1").healthPlayer);
 	}
 
 	[Fact]
