@@ -73,7 +73,7 @@ public class Health : MonoBehaviour {
 			// Finds the target by name, so enemies with duplicate names may cause the wrong one to
 			// be hit.
 			DestroyEnemy = GameObject.Find (name);
-			anim = DestroyEnemy.GetComponent<Animator> ();
+			Animator anim = DestroyEnemy.GetComponent<Animator> ();
 			// Each hit removes 50, so an enemy at 100 dies on the second hit; death is checked
 			// with equality.
 			DestroyEnemy.GetComponent<Health> ().CurrentHealth -= 50;
@@ -91,7 +91,7 @@ public class Health : MonoBehaviour {
 				
 				// The body is removed after 4 seconds so the death animation can play.
 				Destroy (DestroyEnemy, 4f);
-				StartCoroutine (DeadTrue ());
+				StartCoroutine (DeadTrue (anim));
 			}
 			
 			
@@ -99,10 +99,10 @@ public class Health : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator DeadTrue(){
+	IEnumerator DeadTrue(Animator anim){
 		
-		// Clears Dead after half a second so the death state triggers only once; anim is shared,
-		// so a later hit can redirect it.
+		// Clears Dead on the struck enemy after half a second so the death state triggers only
+		// once.
 		yield return new WaitForSeconds (0.5f);
 		anim.SetBool ("Dead", false);
 	}

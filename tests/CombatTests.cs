@@ -98,6 +98,14 @@ public class CombatTests : SceneTest
 	}
 
 	[Fact]
+	public void AnEnemyHitByTheCarPlaysItsOwnHitAfterAnotherWasPunched()
+	{
+		Run("hit Player Enemy2", "Player Enemyhit", "hit Enemy1 Car");
+		Assert.True(Get<Animator>("Enemy1").GetCurrentAnimatorStateInfo(0).IsName("Hit By Car"));
+		Assert.False(Get<Animator>("Enemy2").GetCurrentAnimatorStateInfo(0).IsName("Hit By Car"));
+	}
+
+	[Fact]
 	public void ACivilianHitByTheCarGoesLimpAndAWarningFollows()
 	{
 		Run("hit Civilian Car");
