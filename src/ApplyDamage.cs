@@ -44,7 +44,7 @@ public class ApplyDamage : MonoBehaviour {
 		// Only the most recent collision is kept, so a hit lands on whatever was touched last,
 		// even if it has since moved away.
 		hitName = other.gameObject.name;
-		hitTag = other.gameObject.tag.ToString();
+		hitTag = other.gameObject.tag;
 		
 		Debug.Log("IS GROUNDED: "+ other.gameObject.tag);
 		anim.SetBool ("FlyingDown", false); 

@@ -66,7 +66,7 @@ public class ButtonHandler : MonoBehaviour {
 	public void RestartButtonClicked()
 	{
 		// Restart and Next both load the same scene name, so they behave identically.
-		GameObject LoadingsPan = Instantiate (LoadingPrefab) as GameObject;
+		GameObject LoadingsPan = Instantiate (LoadingPrefab);
 		LoadingsPan.GetComponent<Loading>().levelName("SmallCity (Touch)");
 		// The false argument keeps the panel's local layout instead of its world position when
 		// parented under the canvas.
@@ -75,7 +75,7 @@ public class ButtonHandler : MonoBehaviour {
 	
 	public void HomeButtonClicked()
 	{
-		GameObject LoadingsPan = Instantiate (LoadingPrefab) as GameObject;
+		GameObject LoadingsPan = Instantiate (LoadingPrefab);
 		LoadingsPan.GetComponent<Loading>().levelName("Main_Menu");
 		LoadingsPan.transform.SetParent(CanvasObj.transform,false);
 		
@@ -91,7 +91,7 @@ public class ButtonHandler : MonoBehaviour {
 	
 	public void NextButtonClicked()
 	{
-		GameObject LoadingsPan = Instantiate (LoadingPrefab) as GameObject;
+		GameObject LoadingsPan = Instantiate (LoadingPrefab);
 		LoadingsPan.GetComponent<Loading>().levelName("SmallCity (Touch)");
 		LoadingsPan.transform.SetParent(CanvasObj.transform,false);
 	}

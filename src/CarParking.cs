@@ -101,7 +101,7 @@ public class CarParking : MonoBehaviour
             GameObject instance = Instantiate(StandingPersnWbreafcase, StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.position, Quaternion.identity, GameObject.FindGameObjectWithTag("playerCar").transform);
 
             // Instantiate used identity, so the spawn point's facing is copied afterwards.
-            instance.gameObject.transform.rotation= StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.rotation;
+            instance.transform.rotation= StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.rotation;
             Invoke("waitfor", 4);
             // The passenger lasts four seconds, the same delay as the win panel below.
             Destroy(instance, 4f);
@@ -111,7 +111,7 @@ public class CarParking : MonoBehaviour
             Debug.Log("In car parking 2");
 
             GameObject instance = Instantiate(StandingPersnWbreafcase, StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.position, Quaternion.identity, GameObject.FindGameObjectWithTag("playerCar").transform);
-            instance.gameObject.transform.rotation = StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.rotation;
+            instance.transform.rotation = StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.rotation;
             Invoke("waitfor", 4);
             Destroy(instance, 4f);
         }
@@ -120,7 +120,7 @@ public class CarParking : MonoBehaviour
             Debug.Log("In car parking 3");
 
             GameObject instance = Instantiate(StandingPersnWbreafcase, StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.position, Quaternion.identity, GameObject.FindGameObjectWithTag("playerCar").transform);
-            instance.gameObject.transform.rotation = StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.rotation;
+            instance.transform.rotation = StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.rotation;
             Invoke("waitfor", 4);
             Destroy(instance, 4f);
         }
@@ -138,7 +138,7 @@ public class CarParking : MonoBehaviour
             Debug.Log("In car parking 5");
 
             GameObject instance = Instantiate(StandingPersnWbreafcase, StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.position, Quaternion.identity, GameObject.FindGameObjectWithTag("playerCar").transform);
-            instance.gameObject.transform.rotation = StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.rotation;
+            instance.transform.rotation = StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.rotation;
             Invoke("waitfor", 4);
             Destroy(instance, 4f);
         }
@@ -147,7 +147,7 @@ public class CarParking : MonoBehaviour
             Debug.Log("In car parking 6");
 
             GameObject instance = Instantiate(StandingPersnWbreafcase, StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.position, Quaternion.identity, GameObject.FindGameObjectWithTag("playerCar").transform);
-            instance.gameObject.transform.rotation = StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.rotation;
+            instance.transform.rotation = StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.rotation;
             Invoke("waitfor", 4);
             Destroy(instance, 4f);
         }
@@ -156,7 +156,7 @@ public class CarParking : MonoBehaviour
             Debug.Log("In car parking 7");
 
             GameObject instance = Instantiate(StandingPersnWbreafcase, StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.position, Quaternion.identity,GameObject.FindGameObjectWithTag("playerCar").transform);
-            instance.gameObject.transform.rotation = StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.rotation;
+            instance.transform.rotation = StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.rotation;
             Invoke("waitfor", 4);
             Destroy(instance, 4f);
         }
@@ -165,7 +165,7 @@ public class CarParking : MonoBehaviour
             Debug.Log("In car parking 8");
 
             GameObject instance = Instantiate(StandingPersnWbreafcase, StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.position, Quaternion.identity, GameObject.FindGameObjectWithTag("playerCar").transform);
-            instance.gameObject.transform.rotation = StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.rotation;
+            instance.transform.rotation = StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.rotation;
             Invoke("waitfor", 4);
             Destroy(instance, 4f);
         }
@@ -174,7 +174,7 @@ public class CarParking : MonoBehaviour
             Debug.Log("In car parking 9");
 
             GameObject instance = Instantiate(StandingPersnWbreafcase, StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.position, Quaternion.identity, GameObject.FindGameObjectWithTag("playerCar").transform);
-            instance.gameObject.transform.rotation = StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.rotation;
+            instance.transform.rotation = StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.rotation;
             Invoke("waitfor", 4);
             Destroy(instance, 4f);
         }
@@ -183,7 +183,7 @@ public class CarParking : MonoBehaviour
             Debug.Log("In car parking 10");
 
             GameObject instance = Instantiate(StandingPersnWbreafcase, StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.position, Quaternion.identity, GameObject.FindGameObjectWithTag("playerCar").transform);
-            instance.gameObject.transform.rotation = StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.rotation;
+            instance.transform.rotation = StandingPersonPoint[LevelIndication.Instance.levelnumber].transform.rotation;
             Invoke("waitfor", 4);
             Destroy(instance, 4f);
         }

@@ -30,7 +30,7 @@ public class CutSceneScript : MonoBehaviour {
 		
 		Debug.Log ("man collide");
 		
-		hitTag = col.gameObject.tag.ToString();
+		hitTag = col.gameObject.tag;
 		
 		Debug.Log ("Hit tag name" + hitTag );
 		

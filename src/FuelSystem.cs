@@ -27,12 +27,12 @@ public class FuelSystem : MonoBehaviour {
 
 	public void BuyFuelButtonClicked()
 	{
-		fuelPanel.gameObject.SetActive(true);
+		fuelPanel.SetActive(true);
 	}
 
 	public void FuelPanelExitClicked()
 	{
-		fuelPanel.gameObject.SetActive(false);
+		fuelPanel.SetActive(false);
 	}
 
 	// Use this for initialization

@@ -44,7 +44,7 @@ public class Health : MonoBehaviour {
 	void OnCollisionEnter(Collision col)
 	{
 		
-		hitTag = col.gameObject.tag.ToString();
+		hitTag = col.gameObject.tag;
 		
 		if(hitTag == "playerCar")
 		{

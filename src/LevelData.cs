@@ -48,7 +48,7 @@ public class LevelData : MonoBehaviour {
 		LevelsIndication.SetActive(false);
 		// The argument is ignored; a random level is picked each time.
 		levelnumber = Random.Range(0, Levels.Length);
-		Levels[levelnumber].gameObject.SetActive(true);
+		Levels[levelnumber].SetActive(true);
 		// StandingPersonPoint must be at least as long as Levels, since it is indexed with the
 		// same number.
 		CarParking.Instance.StandingPersonPoint[levelnumber].SetActive(true);

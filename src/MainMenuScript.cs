@@ -42,7 +42,7 @@ public class MainMenuScript : MonoBehaviour
 			AdsPlugin.Instance.HideBanner (); 
 		}
 		
-		GameObject LoadingsPan = Instantiate (LoadingPrefab) as GameObject;
+		GameObject LoadingsPan = Instantiate (LoadingPrefab);
 		LoadingsPan.GetComponent<Loading>().levelName("SmallCity (Touch)");
 		LoadingsPan.transform.SetParent(CanvasObj.transform,false);
 		

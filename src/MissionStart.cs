@@ -132,8 +132,8 @@ public class MissionStart : MonoBehaviour
 			// CutScenePoint needs at least 11 entries, because level 10 indexes element 10. This
 			// throws if no object is tagged "playerCar".
 			GameObject gob = Instantiate (StandingPersnWbreafcase,  CutScenePoint [LevelIndication.Instance.levelnumber].transform.position,Quaternion.identity,GameObject.FindGameObjectWithTag("playerCar").transform);
-			gob.gameObject.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
-			gob.gameObject.transform.LookAt (target);
+			gob.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
+			gob.transform.LookAt (target);
 			// Invoke finds the method by name, so renaming waitfor stops the level from starting.
 			// It runs at 2 s and the copy is destroyed at 3 s, so the copy stays visible for 1 s
 			// after play begins.
@@ -145,8 +145,8 @@ public class MissionStart : MonoBehaviour
 			Debug.Log ("In Mission 2");
 
 			GameObject gob = Instantiate (StandingPersnWbreafcase, CutScenePoint [LevelIndication.Instance.levelnumber].transform.position,Quaternion.identity,GameObject.FindGameObjectWithTag("playerCar").transform);
-			gob.gameObject.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
-			gob.gameObject.transform.LookAt (target);
+			gob.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
+			gob.transform.LookAt (target);
 			Invoke("waitfor",2f);
 			Destroy(gob,3f);
 
@@ -155,8 +155,8 @@ public class MissionStart : MonoBehaviour
 			Debug.Log ("In Mission 3");
 
 			GameObject gob = Instantiate (StandingPersnWbreafcase,  CutScenePoint [LevelIndication.Instance.levelnumber].transform.position,Quaternion.identity,GameObject.FindGameObjectWithTag("playerCar").transform);
-			gob.gameObject.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
-			gob.gameObject.transform.LookAt (target);
+			gob.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
+			gob.transform.LookAt (target);
 			Invoke("waitfor",2f);
 			Destroy(gob,3f);
 
@@ -165,8 +165,8 @@ public class MissionStart : MonoBehaviour
 			Debug.Log ("In Mission 4");
 
 			GameObject gob = Instantiate (StandingPersnWbreafcase,  CutScenePoint [LevelIndication.Instance.levelnumber].transform.position,Quaternion.identity,GameObject.FindGameObjectWithTag("playerCar").transform);
-			gob.gameObject.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
-			gob.gameObject.transform.LookAt (target);
+			gob.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
+			gob.transform.LookAt (target);
 			Invoke("waitfor",2f);
 			Destroy(gob,3f);
 
@@ -176,8 +176,8 @@ public class MissionStart : MonoBehaviour
 			Debug.Log ("In Mission 5");
 
 			GameObject gob = Instantiate (StandingPersnWbreafcase,  CutScenePoint [LevelIndication.Instance.levelnumber].transform.position,Quaternion.identity,GameObject.FindGameObjectWithTag("playerCar").transform);
-			gob.gameObject.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
-			gob.gameObject.transform.LookAt (target);
+			gob.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
+			gob.transform.LookAt (target);
 			Invoke("waitfor",2f);
 			Destroy(gob,3f);
 
@@ -186,8 +186,8 @@ public class MissionStart : MonoBehaviour
 			Debug.Log ("In Mission 6");
 
 			GameObject gob = Instantiate (StandingPersnWbreafcase,  CutScenePoint [LevelIndication.Instance.levelnumber].transform.position,Quaternion.identity,GameObject.FindGameObjectWithTag("playerCar").transform);
-			gob.gameObject.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
-			gob.gameObject.transform.LookAt (target);
+			gob.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
+			gob.transform.LookAt (target);
 			Invoke("waitfor",2f);
 			Destroy(gob,3f);
 
@@ -196,8 +196,8 @@ public class MissionStart : MonoBehaviour
 			Debug.Log ("In Mission 7");
 
 			GameObject gob = Instantiate (StandingPersnWbreafcase,  CutScenePoint [LevelIndication.Instance.levelnumber].transform.position,Quaternion.identity,GameObject.FindGameObjectWithTag("playerCar").transform);
-			gob.gameObject.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
-			gob.gameObject.transform.LookAt (target);
+			gob.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
+			gob.transform.LookAt (target);
 			Invoke("waitfor",2f);
 			Destroy(gob,3f);
 
@@ -206,8 +206,8 @@ public class MissionStart : MonoBehaviour
 			Debug.Log ("In Mission 8");
 
 			GameObject gob = Instantiate (StandingPersnWbreafcase,  CutScenePoint [LevelIndication.Instance.levelnumber].transform.position,Quaternion.identity,GameObject.FindGameObjectWithTag("playerCar").transform);
-			gob.gameObject.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
-			gob.gameObject.transform.LookAt (target);
+			gob.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
+			gob.transform.LookAt (target);
 			Invoke("waitfor",2f);
 			Destroy(gob,3f);
 
@@ -216,8 +216,8 @@ public class MissionStart : MonoBehaviour
 			Debug.Log ("In Mission 9");
 
 			GameObject gob = Instantiate (StandingPersnWbreafcase,  CutScenePoint [LevelIndication.Instance.levelnumber].transform.position,Quaternion.identity,GameObject.FindGameObjectWithTag("playerCar").transform);
-			gob.gameObject.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
-			gob.gameObject.transform.LookAt (target);
+			gob.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
+			gob.transform.LookAt (target);
 			Invoke("waitfor",2f);
 			Destroy(gob,3f);
 
@@ -226,8 +226,8 @@ public class MissionStart : MonoBehaviour
 			Debug.Log ("In Mission 10");
 
 			GameObject gob = Instantiate (StandingPersnWbreafcase, CutScenePoint [LevelIndication.Instance.levelnumber].transform.position,Quaternion.identity,GameObject.FindGameObjectWithTag("playerCar").transform);
-			gob.gameObject.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
-			gob.gameObject.transform.LookAt (target);
+			gob.transform.rotation = CutScenePoint [LevelIndication.Instance.levelnumber].transform.rotation;
+			gob.transform.LookAt (target);
 			Invoke("waitfor",2f);
 			Destroy(gob,3f);
 
