@@ -113,7 +113,6 @@ public class CombatScript : MonoBehaviour {
 		Player.GetComponent<Rigidbody>().AddForce(new Vector3(0, Player.transform.up.y, 0) * 8000f);
 		// With gravity off the player keeps floating until FlyingDown turns it back on.
 		Player.GetComponent<Rigidbody>().useGravity = false;
-		float originalPos = Player.transform.position.y;
 	}
 	
 	public void FlyingDown(){

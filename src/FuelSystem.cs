@@ -70,8 +70,7 @@ public class FuelSystem : MonoBehaviour {
 	public void UpdateUI() {
 		fuelIndicatorSld.value = GameManager.GetFuel();
 		fuelIndicatorTxt.text = "Fuel left: " + fuelIndicatorSld.value + "%";
-		int coins = GameManager.GetCoin ();
-		CashText.text = coins.ToString (); 
+		CashText.text = GameManager.GetCoin ().ToString (); 
 	}
 
 	

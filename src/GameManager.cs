@@ -1,9 +1,6 @@
 using UnityEngine;
 
 public class GameManager : MonoBehaviour {
-	private static float Fuel;
-	 static int coin;
-
 	void Start () {
 	}
 
@@ -22,8 +19,7 @@ public class GameManager : MonoBehaviour {
 
 	public static float GetFuel ()
 	{
-		Fuel =  PlayerPrefs.GetFloat ("Fuelvalue");
-		return Fuel;
+		return PlayerPrefs.GetFloat ("Fuelvalue");
 	}
 
 	public static void AddCoin(int Coinvar)
@@ -33,8 +29,7 @@ public class GameManager : MonoBehaviour {
 
 	public static int GetCoin()
 	{
-		coin = PlayerPrefs.GetInt ("CoinValue");
-		return coin;
+		return PlayerPrefs.GetInt ("CoinValue");
 
 	}
 	
