@@ -8,7 +8,7 @@ using System.Collections;
 public class Health : MonoBehaviour {
 	
 	public const int MaxHealth = 100;
-	public int CurrentHealth = 100;
+	public int CurrentHealth = MaxHealth;
 	public int damageMultiplier = 1;
 	
 	public Health health;

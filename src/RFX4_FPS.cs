@@ -11,7 +11,7 @@ public class RFX4_FPS : MonoBehaviour
     void Awake()
     {
         guiStyleHeader.fontSize = 14;
-        guiStyleHeader.normal.textColor = new Color(1f,1f,1f);
+        guiStyleHeader.normal.textColor = Color.white;
     }
     
     // Update is called once per frame

@@ -70,6 +70,8 @@ namespace UnityEngine
 	{
 		public float r, g, b, a;
 
+		public static Color white => new Color(1f, 1f, 1f);
+
 		public Color(float r, float g, float b)
 		{
 			this.r = r;
