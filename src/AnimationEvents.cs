@@ -25,7 +25,7 @@ public class AnimationEvents : MonoBehaviour
     {
         StandingPersnWbreafcase.SetActive(false);
         Maincam.SetActive(true);
-        LevelIndication.Instance.playLEvel();
+        LevelIndication.Instance.playLevel();
         Debug.Log("Animation Start Event Occur");
     }
 

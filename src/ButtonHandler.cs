@@ -66,18 +66,18 @@ public class ButtonHandler : MonoBehaviour {
 	public void RestartButtonClicked()
 	{
 		// Restart and Next both load the same scene name, so they behave identically.
-		GameObject LoadingsPan = Instantiate (LoadingPrefab);
-		LoadingsPan.GetComponent<Loading>().levelName("SmallCity (Touch)");
+		GameObject loadingPanel = Instantiate (LoadingPrefab);
+		loadingPanel.GetComponent<Loading>().levelName("SmallCity (Touch)");
 		// The false argument keeps the panel's local layout instead of its world position when
 		// parented under the canvas.
-		LoadingsPan.transform.SetParent(CanvasObj.transform,false);
+		loadingPanel.transform.SetParent(CanvasObj.transform,false);
 	}
 	
 	public void HomeButtonClicked()
 	{
-		GameObject LoadingsPan = Instantiate (LoadingPrefab);
-		LoadingsPan.GetComponent<Loading>().levelName("Main_Menu");
-		LoadingsPan.transform.SetParent(CanvasObj.transform,false);
+		GameObject loadingPanel = Instantiate (LoadingPrefab);
+		loadingPanel.GetComponent<Loading>().levelName("Main_Menu");
+		loadingPanel.transform.SetParent(CanvasObj.transform,false);
 		
 		if (AdsPlugin.Instance) {
 			AdsPlugin.Instance.EveryLoadingScreen (); 
@@ -91,9 +91,9 @@ public class ButtonHandler : MonoBehaviour {
 	
 	public void NextButtonClicked()
 	{
-		GameObject LoadingsPan = Instantiate (LoadingPrefab);
-		LoadingsPan.GetComponent<Loading>().levelName("SmallCity (Touch)");
-		LoadingsPan.transform.SetParent(CanvasObj.transform,false);
+		GameObject loadingPanel = Instantiate (LoadingPrefab);
+		loadingPanel.GetComponent<Loading>().levelName("SmallCity (Touch)");
+		loadingPanel.transform.SetParent(CanvasObj.transform,false);
 	}
 	
 	

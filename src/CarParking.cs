@@ -44,9 +44,9 @@ public class CarParking : MonoBehaviour
     /// <summary>
     /// Reacts to the "Player" tag, while the stay and exit handlers react only to "playerCar".
     /// </summary>
-    void OnTriggerEnter(Collider oth)
+    void OnTriggerEnter(Collider other)
     {
-        if (oth.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             MissionStart.Instance.ObjecticePanel.SetActive(true);
             MissionStart.Instance.ObjectivText.text = " Came here within your Car !!! \n";

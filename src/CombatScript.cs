@@ -9,7 +9,7 @@ public class CombatScript : MonoBehaviour {
 	/// Static, so it is shared by every CombatScript and persists across scene loads until set
 	/// again.
 	/// </summary>
-	public static bool flytrue = false;
+	public static bool flyingDown = false;
 	
 	public GameObject Player;
 	public GameObject PlayerBody; 
@@ -39,13 +39,13 @@ public class CombatScript : MonoBehaviour {
 	void Update () {
 	
 		// Between heights 77 and 83 the player is held at a fixed height while flying; once
-		// FlyingDown sets flytrue, rotation is frozen but Y is released so gravity can bring it
+		// FlyingDown sets flyingDown, rotation is frozen but Y is released so gravity can bring it
 		// down.
 		if (Player.transform.position.y > 77)
 		{
 			if(Player.transform.position.y < 83)
 			{
-				if(flytrue == false)
+				if(flyingDown == false)
 				{
 					Player.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionY;
 				}
@@ -101,7 +101,7 @@ public class CombatScript : MonoBehaviour {
 	
 	public void Flying(){
 		
-		flytrue = false;
+		flyingDown = false;
 		PlayerBody.SetActive (false);
 		FlySit.SetActive (true);
 		FlyAnt.SetActive (true);
@@ -117,7 +117,7 @@ public class CombatScript : MonoBehaviour {
 	
 	public void FlyingDown(){
 		
-		flytrue = true;
+		flyingDown = true;
 		PlayerBody.SetActive (true);
 		FlySit.SetActive (false);
 		FlyAnt.SetActive (false);

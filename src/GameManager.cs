@@ -12,9 +12,9 @@ public class GameManager : MonoBehaviour {
 	/// Each call reads the saved value, adds to it and writes it back, so negative amounts subtract
 	/// and nothing clamps.
 	/// </summary>
-	public static void AddFuel (float fuelvar)
+	public static void AddFuel (float amount)
 	{
-		PlayerPrefs.SetFloat ("Fuelvalue", fuelvar + PlayerPrefs.GetFloat("Fuelvalue"));
+		PlayerPrefs.SetFloat ("Fuelvalue", amount + PlayerPrefs.GetFloat("Fuelvalue"));
 	}
 
 	public static float GetFuel ()
@@ -22,9 +22,9 @@ public class GameManager : MonoBehaviour {
 		return PlayerPrefs.GetFloat ("Fuelvalue");
 	}
 
-	public static void AddCoin(int Coinvar)
+	public static void AddCoin(int amount)
 	{
-		PlayerPrefs.SetInt ("CoinValue", Coinvar + PlayerPrefs.GetInt ("CoinValue"));
+		PlayerPrefs.SetInt ("CoinValue", amount + PlayerPrefs.GetInt ("CoinValue"));
 	}
 
 	public static int GetCoin()

@@ -36,7 +36,7 @@ public class LevelIndication : MonoBehaviour {
 		
 	}
 	
-	public void playLEvel()
+	public void playLevel()
 	{
 		// Falls back to this component's levelnumber when no saved value exists, though PlayLevel
 		// then picks a random level.

@@ -42,9 +42,9 @@ public class MainMenuScript : MonoBehaviour
 			AdsPlugin.Instance.HideBanner (); 
 		}
 		
-		GameObject LoadingsPan = Instantiate (LoadingPrefab);
-		LoadingsPan.GetComponent<Loading>().levelName("SmallCity (Touch)");
-		LoadingsPan.transform.SetParent(CanvasObj.transform,false);
+		GameObject loadingPanel = Instantiate (LoadingPrefab);
+		loadingPanel.GetComponent<Loading>().levelName("SmallCity (Touch)");
+		loadingPanel.transform.SetParent(CanvasObj.transform,false);
 		
 	}
 	

@@ -46,15 +46,15 @@ public class MissionStart : MonoBehaviour
 
 	}
 
-	void OnTriggerEnter(Collider oth)
+	void OnTriggerEnter(Collider other)
 	{
-		if (oth.gameObject.tag == "Player") {
+		if (other.gameObject.tag == "Player") {
 			
 			// Uses the cached instance's panel, which need not be this zone's own fields.
 			Instance.ObjecticePanel.SetActive (true);
 			Instance.ObjectivText.text = " You should choose a vehicle before Playing a Mission !!! \nGo And Get A Car";
 		}
-		if (oth.gameObject.tag == "playerCar") {
+		if (other.gameObject.tag == "playerCar") {
 			// The message shows only when fuel reads exactly zero.
 			if (GameManager.GetFuel () == 0 && GameManager.GetFuel () <= 0) {
 				ObjecticePanel.SetActive (true);
@@ -240,7 +240,7 @@ public class MissionStart : MonoBehaviour
 	private void waitfor()
 	{
 		Debug.Log ("in mission start script");
-		LevelIndication.Instance.playLEvel ();
+		LevelIndication.Instance.playLevel ();
 	}
 	/// <summary>
 	/// Does the same reset as OnTriggerExit, for callers outside the trigger.
